@@ -7,18 +7,16 @@ public delegate void callFun();
 
 public class EvtBase<T> where T : Delegate
 {
-    protected static Dictionary<string, T> handlers = new Dictionary<string, T>();
+    protected static Dictionary<string, T> handlers = new();
 
     public static void Register(string name, T handler)
     {
-        handlers.TryGetValue(name, out T registered);
-        handlers[name] = (T)Delegate.Combine(registered, handler);
+        handlers[name] = (T)Delegate.Combine(handlers.GetValueOrDefault(name), handler);
     }
 
     public static void Unregister(string name, T handler)
     {
-        handlers.TryGetValue(name, out T registered);
-        handlers[name] = (T)Delegate.Remove(registered, handler);
+        handlers[name] = (T)Delegate.Remove(handlers.GetValueOrDefault(name), handler);
     }
 }
 
@@ -26,7 +24,6 @@ public class Evt : EvtBase<EvtDelegate>
 {
     public static void Dispatch(string name)
     {
-        handlers.TryGetValue(name, out EvtDelegate registered);
-        registered?.Invoke();
+        handlers.GetValueOrDefault(name)?.Invoke();
     }
 }

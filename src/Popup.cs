@@ -14,7 +14,7 @@ public class Popup : MonoBehaviour
         gameObject.SetActive(false);
     }
 
-    void Update()
+    protected void Update()
     {
         if (closeByBackFlag && Input.GetKeyDown(KeyCode.Escape))
         {
