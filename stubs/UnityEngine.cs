@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which does not run here: only what the scripts, the example and the tests call.
+// Stand-in for the Unity engine, which cannot run here: only what the project calls.
 using System;
 using System.Collections.Generic;
 using System.IO;

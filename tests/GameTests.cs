@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -40,7 +39,7 @@ public class GameTests
     [Fact]
     public void OkAndEscapeClose()
     {
-        var output = new StringWriter();
+        var output = new System.IO.StringWriter();
         Console.SetOut(output);
         Instance.Show();
         Instance.Invoke_OK();
