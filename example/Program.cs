@@ -53,6 +53,7 @@ public static class Program
 
         Instance.Show();
         Input.Press(KeyCode.Escape, Instance.gameObject);
+        Console.Write("Escape: ");
         PrintAchievements();
     }
 }
