@@ -44,7 +44,7 @@ public class PopupAchievement : Popup
         {
             if (!DataManager.adsFlag && type == TypeManager.AchievementType.Achieve_WatchAdvert)
             {
-                break;
+                continue;
             }
 
             GameObject item = Instantiate(itemPrefab, itemRoot);

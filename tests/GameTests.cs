@@ -24,7 +24,7 @@ public class GameTests
         UpdateAchievementTo(Achieve_KillEnemy, 10);
         achievementStatus[Achieve_ClearStage] = 1;
         Instance.Show();
-        Assert.Equal("0231", Listed());
+        Assert.Equal("0321", Listed());
         UpdateAchievementTo(Achieve_CollectCoin, 100);
         Evt.Dispatch("EVT_ACHIEVEMENT_UPDATE");
         Assert.Equal("2031", Listed());
